@@ -1,0 +1,5 @@
+public class AIInfo
+{
+    public string Nick;
+    public int AICardType;
+}

@@ -1,0 +1,14 @@
+public class DataType
+{
+    public enum OwnType
+    {
+        Player,
+        Ai
+    }
+
+    public enum TeamType
+    {
+        Red,
+        Blue
+    }
+}

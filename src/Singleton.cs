@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// The one T of the scene, found on first use.
+/// </summary>
+public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
+{
+    private static T instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (instance == null)
+                instance = FindObjectOfType<T>();
+            return instance;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Google Play Games sign-in service (not rebuilt): its client settings.
+namespace GooglePlayGames.BasicApi
+{
+    public class PlayGamesClientConfiguration
+    {
+        public class Builder
+        {
+            public PlayGamesClientConfiguration Build()
+            {
+                return new PlayGamesClientConfiguration();
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Nice Vibrations plug-in's haptic types.
+namespace MoreMountains.NiceVibrations
+{
+    public enum HapticTypes
+    {
+        LightImpact,
+        MediumImpact,
+        HeavyImpact
+    }
+}

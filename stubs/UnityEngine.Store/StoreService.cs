@@ -1,0 +1,7 @@
+// Stand-in for Unity's store namespace, which the game names but does not call.
+namespace UnityEngine.Store
+{
+    public static class StoreService
+    {
+    }
+}

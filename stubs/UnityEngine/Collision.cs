@@ -1,0 +1,20 @@
+// Stand-in for Unity's Collision: the host reports a contact as the physics would.
+namespace UnityEngine
+{
+    public class Collision
+    {
+        public Collider collider;
+        public ContactPoint[] contacts;
+
+        public Collision(Collider collider, params ContactPoint[] contacts)
+        {
+            this.collider = collider;
+            this.contacts = contacts;
+        }
+
+        public Transform transform
+        {
+            get { return collider.transform; }
+        }
+    }
+}

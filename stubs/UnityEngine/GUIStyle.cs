@@ -1,0 +1,8 @@
+// Stand-in for Unity's GUIStyle.
+namespace UnityEngine
+{
+    public class GUIStyle
+    {
+        public int fontSize;
+    }
+}

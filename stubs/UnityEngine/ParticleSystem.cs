@@ -1,0 +1,13 @@
+// Stand-in for Unity's ParticleSystem: plays until stopped.
+namespace UnityEngine
+{
+    public class ParticleSystem : Component
+    {
+        public bool isStopped { get; private set; }
+
+        public void Stop(bool withChildren)
+        {
+            isStopped = true;
+        }
+    }
+}

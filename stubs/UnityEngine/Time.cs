@@ -1,0 +1,23 @@
+// Stand-in for Unity's Time: follows the stand-in player loop, one fixed step a frame.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        internal static long frames;
+
+        public static float fixedDeltaTime
+        {
+            get { return 0.02f; }
+        }
+
+        public static float deltaTime
+        {
+            get { return fixedDeltaTime; }
+        }
+
+        public static float time
+        {
+            get { return (float)(frames * 0.02); }
+        }
+    }
+}
