@@ -1,14 +1,13 @@
 // Stand-in for the Google Play Games sign-in service (not rebuilt): its client settings.
-namespace GooglePlayGames.BasicApi
+namespace GooglePlayGames.BasicApi;
+
+public class PlayGamesClientConfiguration
 {
-    public class PlayGamesClientConfiguration
+    public class Builder
     {
-        public class Builder
+        public PlayGamesClientConfiguration Build()
         {
-            public PlayGamesClientConfiguration Build()
-            {
-                return new PlayGamesClientConfiguration();
-            }
+            return new PlayGamesClientConfiguration();
         }
     }
 }

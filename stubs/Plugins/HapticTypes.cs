@@ -1,10 +1,9 @@
 // Stand-in for the Nice Vibrations plug-in's haptic types.
-namespace MoreMountains.NiceVibrations
+namespace MoreMountains.NiceVibrations;
+
+public enum HapticTypes
 {
-    public enum HapticTypes
-    {
-        LightImpact,
-        MediumImpact,
-        HeavyImpact
-    }
+    LightImpact,
+    MediumImpact,
+    HeavyImpact
 }

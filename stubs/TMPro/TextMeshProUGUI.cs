@@ -1,8 +1,7 @@
 // Stand-in for TextMesh Pro's UI text.
-namespace TMPro
+namespace TMPro;
+
+public class TextMeshProUGUI : UnityEngine.UI.Graphic
 {
-    public class TextMeshProUGUI : UnityEngine.UI.Graphic
-    {
-        public string text = "";
-    }
+    public string text = "";
 }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's Analytics namespace, which the game names but does not call.
-namespace UnityEngine.Analytics
+namespace UnityEngine.Analytics;
+
+public static class Analytics
 {
-    public static class Analytics
-    {
-    }
 }

@@ -1,13 +1,12 @@
 // Stand-in for Unity's download handler: the body of the response.
-namespace UnityEngine.Networking
-{
-    public class DownloadHandler
-    {
-        public byte[] data;
+namespace UnityEngine.Networking;
 
-        public string text
-        {
-            get { return data == null ? null : System.Text.Encoding.UTF8.GetString(data); }
-        }
+public class DownloadHandler
+{
+    public byte[] data;
+
+    public string text
+    {
+        get { return data == null ? null : System.Text.Encoding.UTF8.GetString(data); }
     }
 }

@@ -4,44 +4,43 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-namespace UnityEngine.Networking
+namespace UnityEngine.Networking;
+
+public class UnityWebRequest : IDisposable
 {
-    public class UnityWebRequest : IDisposable
+    static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+    string url;
+    public bool isNetworkError, isHttpError;
+    public string error;
+    public DownloadHandler downloadHandler = new DownloadHandler();
+
+    public static UnityWebRequest Get(string uri)
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-        string url;
-        public bool isNetworkError, isHttpError;
-        public string error;
-        public DownloadHandler downloadHandler = new DownloadHandler();
+        return new UnityWebRequest { url = uri };
+    }
 
-        public static UnityWebRequest Get(string uri)
-        {
-            return new UnityWebRequest { url = uri };
-        }
+    public AsyncOperation Send()
+    {
+        return new AsyncOperation { task = Fetch() };
+    }
 
-        public AsyncOperation Send()
+    async Task Fetch()
+    {
+        try
         {
-            return new AsyncOperation { task = Fetch() };
+            using HttpResponseMessage response = await client.GetAsync(url);
+            downloadHandler.data = await response.Content.ReadAsByteArrayAsync();
+            isHttpError = !response.IsSuccessStatusCode;
+            error = isHttpError ? "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase : null;
         }
+        catch (Exception e)
+        {
+            isNetworkError = true;
+            error = e.Message;
+        }
+    }
 
-        async Task Fetch()
-        {
-            try
-            {
-                using HttpResponseMessage response = await client.GetAsync(url);
-                downloadHandler.data = await response.Content.ReadAsByteArrayAsync();
-                isHttpError = !response.IsSuccessStatusCode;
-                error = isHttpError ? "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase : null;
-            }
-            catch (Exception e)
-            {
-                isNetworkError = true;
-                error = e.Message;
-            }
-        }
-
-        public void Dispose()
-        {
-        }
+    public void Dispose()
+    {
     }
 }

@@ -1,8 +1,7 @@
 // Stand-in for Unity IAP's AppStore.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public enum AppStore
 {
-    public enum AppStore
-    {
-        GooglePlay
-    }
+    GooglePlay
 }

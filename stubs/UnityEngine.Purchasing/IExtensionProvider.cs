@@ -1,7 +1,6 @@
 // Stand-in for Unity IAP's store extensions.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public interface IExtensionProvider
 {
-    public interface IExtensionProvider
-    {
-    }
 }

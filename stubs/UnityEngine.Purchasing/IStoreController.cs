@@ -1,8 +1,7 @@
 // Stand-in for Unity IAP's store controller.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public interface IStoreController
 {
-    public interface IStoreController
-    {
-        ProductCollection products { get; }
-    }
+    ProductCollection products { get; }
 }

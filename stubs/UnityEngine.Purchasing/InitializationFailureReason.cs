@@ -1,10 +1,9 @@
 // Stand-in for Unity IAP's InitializationFailureReason.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public enum InitializationFailureReason
 {
-    public enum InitializationFailureReason
-    {
-        PurchasingUnavailable,
-        NoProductsAvailable,
-        AppNotKnown
-    }
+    PurchasingUnavailable,
+    NoProductsAvailable,
+    AppNotKnown
 }

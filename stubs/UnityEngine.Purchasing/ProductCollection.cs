@@ -1,8 +1,7 @@
 // Stand-in for Unity IAP's product list.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public class ProductCollection
 {
-    public class ProductCollection
-    {
-        public Product[] all;
-    }
+    public Product[] all;
 }

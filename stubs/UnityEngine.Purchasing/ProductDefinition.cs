@@ -1,8 +1,7 @@
 // Stand-in for Unity IAP's product definition.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public class ProductDefinition
 {
-    public class ProductDefinition
-    {
-        public string id;
-    }
+    public string id;
 }

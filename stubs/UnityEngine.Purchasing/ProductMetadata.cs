@@ -1,8 +1,7 @@
 // Stand-in for Unity IAP's product metadata.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public class ProductMetadata
 {
-    public class ProductMetadata
-    {
-        public string localizedTitle;
-    }
+    public string localizedTitle;
 }

@@ -1,8 +1,7 @@
 // Stand-in for Unity IAP's purchase event.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public class PurchaseEventArgs
 {
-    public class PurchaseEventArgs
-    {
-        public Product purchasedProduct;
-    }
+    public Product purchasedProduct;
 }

@@ -1,10 +1,9 @@
 // Stand-in for Unity IAP's PurchaseFailureReason.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public enum PurchaseFailureReason
 {
-    public enum PurchaseFailureReason
-    {
-        PurchasingUnavailable,
-        PaymentDeclined,
-        UserCancelled
-    }
+    PurchasingUnavailable,
+    PaymentDeclined,
+    UserCancelled
 }

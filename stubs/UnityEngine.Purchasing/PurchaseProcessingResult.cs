@@ -1,9 +1,8 @@
 // Stand-in for Unity IAP's PurchaseProcessingResult.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public enum PurchaseProcessingResult
 {
-    public enum PurchaseProcessingResult
-    {
-        Complete,
-        Pending
-    }
+    Complete,
+    Pending
 }

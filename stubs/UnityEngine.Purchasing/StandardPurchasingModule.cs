@@ -1,13 +1,12 @@
 // Stand-in for Unity IAP's purchasing module.
-namespace UnityEngine.Purchasing
-{
-    public class StandardPurchasingModule
-    {
-        public AppStore appStore;
+namespace UnityEngine.Purchasing;
 
-        public static StandardPurchasingModule Instance(AppStore store)
-        {
-            return new StandardPurchasingModule { appStore = store };
-        }
+public class StandardPurchasingModule
+{
+    public AppStore appStore;
+
+    public static StandardPurchasingModule Instance(AppStore store)
+    {
+        return new StandardPurchasingModule { appStore = store };
     }
 }

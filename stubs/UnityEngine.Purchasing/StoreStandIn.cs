@@ -2,39 +2,38 @@
 // test's own call adds one (List) or marks the player as paying (paid).
 using System.Collections.Generic;
 
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public class StoreStandIn : IStoreController, IExtensionProvider
 {
-    public class StoreStandIn : IStoreController, IExtensionProvider
+    public static StoreStandIn store = new StoreStandIn();
+    public List<Product> listed = new List<Product>();
+    public bool paid;
+    internal IStoreListener listener;
+
+    public ProductCollection products
     {
-        public static StoreStandIn store = new StoreStandIn();
-        public List<Product> listed = new List<Product>();
-        public bool paid;
-        internal IStoreListener listener;
+        get { return new ProductCollection { all = listed.ToArray() }; }
+    }
 
-        public ProductCollection products
+    public void List(string id, string title)
+    {
+        var p = new Product();
+        p.definition.id = id;
+        p.metadata.localizedTitle = title;
+        listed.Add(p);
+    }
+
+    public void Purchase(string id)
+    {
+        Product p = listed.Find(x => x.definition.id == id);
+        if (paid)
         {
-            get { return new ProductCollection { all = listed.ToArray() }; }
+            listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = p });
         }
-
-        public void List(string id, string title)
+        else
         {
-            var p = new Product();
-            p.definition.id = id;
-            p.metadata.localizedTitle = title;
-            listed.Add(p);
-        }
-
-        public void Purchase(string id)
-        {
-            Product p = listed.Find(x => x.definition.id == id);
-            if (paid)
-            {
-                listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = p });
-            }
-            else
-            {
-                listener.OnPurchaseFailed(p, PurchaseFailureReason.PaymentDeclined);
-            }
+            listener.OnPurchaseFailed(p, PurchaseFailureReason.PaymentDeclined);
         }
     }
 }

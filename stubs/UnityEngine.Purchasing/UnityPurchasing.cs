@@ -1,19 +1,18 @@
 // Stand-in for Unity IAP's set-up: the listener hears from the stand-in store.
-namespace UnityEngine.Purchasing
+namespace UnityEngine.Purchasing;
+
+public static class UnityPurchasing
 {
-    public static class UnityPurchasing
+    public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
     {
-        public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+        StoreStandIn.store.listener = listener;
+        if (StoreStandIn.store.listed.Count == 0)
         {
-            StoreStandIn.store.listener = listener;
-            if (StoreStandIn.store.listed.Count == 0)
-            {
-                listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable);
-            }
-            else
-            {
-                listener.OnInitialized(StoreStandIn.store, StoreStandIn.store);
-            }
+            listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable);
+        }
+        else
+        {
+            listener.OnInitialized(StoreStandIn.store, StoreStandIn.store);
         }
     }
 }

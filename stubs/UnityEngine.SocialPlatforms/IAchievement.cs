@@ -1,9 +1,8 @@
 // Stand-in for Unity's achievement interface.
-namespace UnityEngine.SocialPlatforms
+namespace UnityEngine.SocialPlatforms;
+
+public interface IAchievement
 {
-    public interface IAchievement
-    {
-        string id { get; }
-        double percentCompleted { get; }
-    }
+    string id { get; }
+    double percentCompleted { get; }
 }

@@ -1,12 +1,11 @@
 // Stand-in for Unity's social platform interface.
 using System;
 
-namespace UnityEngine.SocialPlatforms
+namespace UnityEngine.SocialPlatforms;
+
+public interface ISocialPlatform
 {
-    public interface ISocialPlatform
-    {
-        LocalUser localUser { get; }
-        void ReportProgress(string achievementID, double progress, Action<bool> callback);
-        void LoadAchievements(Action<IAchievement[]> callback);
-    }
+    LocalUser localUser { get; }
+    void ReportProgress(string achievementID, double progress, Action<bool> callback);
+    void LoadAchievements(Action<IAchievement[]> callback);
 }

@@ -1,10 +1,9 @@
 // Stand-in for Unity's local social user.
-namespace UnityEngine.SocialPlatforms
+namespace UnityEngine.SocialPlatforms;
+
+public class LocalUser
 {
-    public class LocalUser
-    {
-        public string id;
-        public string userName;
-        public bool authenticated;
-    }
+    public string id;
+    public string userName;
+    public bool authenticated;
 }

@@ -1,25 +1,24 @@
 // Stand-in for Unity's Social API: it goes through the active sign-in platform.
 using System;
 
-namespace UnityEngine.SocialPlatforms
+namespace UnityEngine.SocialPlatforms;
+
+public static class Social
 {
-    public static class Social
+    public static ISocialPlatform Active { get; set; }
+
+    public static LocalUser localUser
     {
-        public static ISocialPlatform Active { get; set; }
+        get { return Active.localUser; }
+    }
 
-        public static LocalUser localUser
-        {
-            get { return Active.localUser; }
-        }
+    public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+    {
+        Active.ReportProgress(achievementID, progress, callback);
+    }
 
-        public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
-        {
-            Active.ReportProgress(achievementID, progress, callback);
-        }
-
-        public static void LoadAchievements(Action<IAchievement[]> callback)
-        {
-            Active.LoadAchievements(callback);
-        }
+    public static void LoadAchievements(Action<IAchievement[]> callback)
+    {
+        Active.LoadAchievements(callback);
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's store namespace, which the game names but does not call.
-namespace UnityEngine.Store
+namespace UnityEngine.Store;
+
+public static class StoreService
 {
-    public static class StoreService
-    {
-    }
 }

@@ -1,8 +1,7 @@
 // Stand-in for Unity's UI Graphic: a component with a colour.
-namespace UnityEngine.UI
+namespace UnityEngine.UI;
+
+public class Graphic : MonoBehaviour
 {
-    public class Graphic : MonoBehaviour
-    {
-        public Color color = Color.white;
-    }
+    public Color color = Color.white;
 }

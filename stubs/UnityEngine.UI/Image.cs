@@ -1,8 +1,7 @@
 // Stand-in for Unity's UI Image.
-namespace UnityEngine.UI
+namespace UnityEngine.UI;
+
+public class Image : Graphic
 {
-    public class Image : Graphic
-    {
-        public Sprite sprite;
-    }
+    public Sprite sprite;
 }

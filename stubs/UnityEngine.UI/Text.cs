@@ -1,8 +1,7 @@
 // Stand-in for Unity's UI Text.
-namespace UnityEngine.UI
+namespace UnityEngine.UI;
+
+public class Text : Graphic
 {
-    public class Text : Graphic
-    {
-        public string text = "";
-    }
+    public string text = "";
 }

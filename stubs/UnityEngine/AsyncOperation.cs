@@ -1,15 +1,14 @@
 // Stand-in for Unity's AsyncOperation: a coroutine waits until it is done.
 using System.Threading.Tasks;
 
-namespace UnityEngine
-{
-    public class AsyncOperation
-    {
-        internal Task task;
+namespace UnityEngine;
 
-        public bool isDone
-        {
-            get { return task.IsCompleted; }
-        }
+public class AsyncOperation
+{
+    internal Task task;
+
+    public bool isDone
+    {
+        get { return task.IsCompleted; }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's AudioClip: a named sound asset.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class AudioClip : Object
 {
-    public class AudioClip : Object
-    {
-    }
 }

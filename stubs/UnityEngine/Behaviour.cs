@@ -1,8 +1,7 @@
 // Stand-in for Unity's Behaviour: a component that can be disabled.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Behaviour : Component
 {
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
+    public bool enabled = true;
 }

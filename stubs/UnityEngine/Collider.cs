@@ -1,7 +1,6 @@
 // Stand-in for Unity's Collider: what the host names in the contacts it reports.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Collider : Component
 {
-    public class Collider : Component
-    {
-    }
 }

@@ -1,20 +1,19 @@
 // Stand-in for Unity's Collision: the host reports a contact as the physics would.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Collision
 {
-    public class Collision
+    public Collider collider;
+    public ContactPoint[] contacts;
+
+    public Collision(Collider collider, params ContactPoint[] contacts)
     {
-        public Collider collider;
-        public ContactPoint[] contacts;
+        this.collider = collider;
+        this.contacts = contacts;
+    }
 
-        public Collision(Collider collider, params ContactPoint[] contacts)
-        {
-            this.collider = collider;
-            this.contacts = contacts;
-        }
-
-        public Transform transform
-        {
-            get { return collider.transform; }
-        }
+    public Transform transform
+    {
+        get { return collider.transform; }
     }
 }

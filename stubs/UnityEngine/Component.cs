@@ -1,47 +1,46 @@
 // Stand-in for Unity's Component: a part of a GameObject.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Component : Object
 {
-    public class Component : Object
+    public GameObject gameObject;
+    internal bool awoken, started;
+
+    public Transform transform
     {
-        public GameObject gameObject;
-        internal bool awoken, started;
+        get { return gameObject.transform; }
+    }
 
-        public Transform transform
-        {
-            get { return gameObject.transform; }
-        }
+    public string tag
+    {
+        get { return gameObject.tag; }
+    }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-        }
+    public override string name
+    {
+        get { return gameObject.name; }
+        set { gameObject.name = value; }
+    }
 
-        public override string name
-        {
-            get { return gameObject.name; }
-            set { gameObject.name = value; }
-        }
+    public T GetComponent<T>()
+    {
+        return gameObject.GetComponent<T>();
+    }
 
-        public T GetComponent<T>()
+    internal void Wake()
+    {
+        if (!awoken)
         {
-            return gameObject.GetComponent<T>();
+            awoken = true;
+            Engine.Call(this, "Awake", null);
         }
+        if (this is Behaviour b && b.enabled)
+        {
+            Engine.Call(this, "OnEnable", null);
+        }
+    }
 
-        internal void Wake()
-        {
-            if (!awoken)
-            {
-                awoken = true;
-                Engine.Call(this, "Awake", null);
-            }
-            if (this is Behaviour b && b.enabled)
-            {
-                Engine.Call(this, "OnEnable", null);
-            }
-        }
-
-        internal virtual void OnCloned()
-        {
-        }
+    internal virtual void OnCloned()
+    {
     }
 }

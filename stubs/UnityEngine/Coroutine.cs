@@ -1,11 +1,10 @@
 // Stand-in for Unity's Coroutine: a running IEnumerator of a script.
 using System.Collections;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Coroutine
 {
-    public class Coroutine
-    {
-        internal MonoBehaviour owner;
-        internal IEnumerator routine;
-    }
+    internal MonoBehaviour owner;
+    internal IEnumerator routine;
 }

@@ -1,8 +1,7 @@
 // Stand-in for Unity's GUIStyle.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class GUIStyle
 {
-    public class GUIStyle
-    {
-        public int fontSize;
-    }
+    public int fontSize;
 }

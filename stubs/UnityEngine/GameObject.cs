@@ -2,125 +2,124 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class GameObject : Object
 {
-    public class GameObject : Object
+    internal List<Component> components = new List<Component>();
+    internal bool isAsset;
+    public string tag = "Untagged";
+    public Transform transform;
+
+    public bool activeSelf { get; private set; } = true;
+
+    public bool activeInHierarchy
     {
-        internal List<Component> components = new List<Component>();
-        internal bool isAsset;
-        public string tag = "Untagged";
-        public Transform transform;
+        get { return activeSelf && !isAsset && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+    }
 
-        public bool activeSelf { get; private set; } = true;
+    public GameObject gameObject
+    {
+        get { return this; }
+    }
 
-        public bool activeInHierarchy
+    public GameObject(string name = "New Game Object")
+    {
+        this.name = name;
+        transform = new Transform { gameObject = this };
+        components.Add(transform);
+    }
+
+    public static GameObject Find(string name)
+    {
+        return live.OfType<GameObject>().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+    }
+
+    public void SetActive(bool value)
+    {
+        bool was = activeInHierarchy;
+        activeSelf = value;
+        if (!was && activeInHierarchy)
         {
-            get { return activeSelf && !isAsset && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            Wake();
         }
+    }
 
-        public GameObject gameObject
+    public T GetComponent<T>()
+    {
+        return components.OfType<T>().FirstOrDefault();
+    }
+
+    public T AddComponent<T>() where T : Component, new()
+    {
+        var c = new T();
+        c.gameObject = this;
+        components.Add(c);
+        if (activeInHierarchy)
         {
-            get { return this; }
+            c.Wake();
         }
+        return c;
+    }
 
-        public GameObject(string name = "New Game Object")
+    public void SendMessage(string methodName, object value)
+    {
+        foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
         {
-            this.name = name;
-            transform = new Transform { gameObject = this };
-            components.Add(transform);
+            Engine.Call(b, methodName, value);
         }
+    }
 
-        public static GameObject Find(string name)
+    internal void Wake()
+    {
+        if (!activeInHierarchy)
         {
-            return live.OfType<GameObject>().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            return;
         }
-
-        public void SetActive(bool value)
+        foreach (Component c in components.ToArray())
         {
-            bool was = activeInHierarchy;
-            activeSelf = value;
-            if (!was && activeInHierarchy)
-            {
-                Wake();
-            }
+            c.Wake();
         }
-
-        public T GetComponent<T>()
+        foreach (Transform child in transform.children.ToArray())
         {
-            return components.OfType<T>().FirstOrDefault();
+            child.gameObject.Wake();
         }
+    }
 
-        public T AddComponent<T>() where T : Component, new()
+    internal GameObject CloneTree(Dictionary<Object, Object> map)
+    {
+        var copy = (GameObject)Copy(map);
+        copy.isAsset = false;
+        copy.components = new List<Component>();
+        foreach (Component c in components)
         {
-            var c = new T();
-            c.gameObject = this;
-            components.Add(c);
-            if (activeInHierarchy)
-            {
-                c.Wake();
-            }
-            return c;
+            var cc = (Component)c.Copy(map);
+            cc.gameObject = copy;
+            cc.awoken = cc.started = false;
+            cc.OnCloned();
+            copy.components.Add(cc);
         }
-
-        public void SendMessage(string methodName, object value)
+        copy.transform = (Transform)map[transform];
+        copy.transform.children = new List<Transform>();
+        foreach (Transform child in transform.children)
         {
-            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
-            {
-                Engine.Call(b, methodName, value);
-            }
+            Transform t = child.gameObject.CloneTree(map).transform;
+            t.parentT = copy.transform;
+            copy.transform.children.Add(t);
         }
+        return copy;
+    }
 
-        internal void Wake()
+    internal override void Kill()
+    {
+        base.Kill();
+        foreach (Component c in components)
         {
-            if (!activeInHierarchy)
-            {
-                return;
-            }
-            foreach (Component c in components.ToArray())
-            {
-                c.Wake();
-            }
-            foreach (Transform child in transform.children.ToArray())
-            {
-                child.gameObject.Wake();
-            }
+            c.Kill();
         }
-
-        internal GameObject CloneTree(Dictionary<Object, Object> map)
+        foreach (Transform child in transform.children.ToArray())
         {
-            var copy = (GameObject)Copy(map);
-            copy.isAsset = false;
-            copy.components = new List<Component>();
-            foreach (Component c in components)
-            {
-                var cc = (Component)c.Copy(map);
-                cc.gameObject = copy;
-                cc.awoken = cc.started = false;
-                cc.OnCloned();
-                copy.components.Add(cc);
-            }
-            copy.transform = (Transform)map[transform];
-            copy.transform.children = new List<Transform>();
-            foreach (Transform child in transform.children)
-            {
-                Transform t = child.gameObject.CloneTree(map).transform;
-                t.parentT = copy.transform;
-                copy.transform.children.Add(t);
-            }
-            return copy;
-        }
-
-        internal override void Kill()
-        {
-            base.Kill();
-            foreach (Component c in components)
-            {
-                c.Kill();
-            }
-            foreach (Transform child in transform.children.ToArray())
-            {
-                child.gameObject.Kill();
-            }
+            child.gameObject.Kill();
         }
     }
 }

@@ -1,9 +1,8 @@
 // Stand-in for Unity's HideInInspector attribute.
 using System;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class HideInInspectorAttribute : Attribute
 {
-    public class HideInInspectorAttribute : Attribute
-    {
-    }
 }

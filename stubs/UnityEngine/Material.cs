@@ -1,22 +1,21 @@
 // Stand-in for Unity's Material: colours by property name.
 using System.Collections.Generic;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Material : Object
 {
-    public class Material : Object
+    Dictionary<string, Color> colors = new Dictionary<string, Color>();
+
+    public Material()
     {
-        Dictionary<string, Color> colors = new Dictionary<string, Color>();
-
-        public Material()
-        {
-        }
-
-        public Material(Material source)
-        {
-            colors = new Dictionary<string, Color>(source.colors);
-        }
-
-        public void SetColor(string property, Color color) => colors[property] = color;
-        public Color GetColor(string property) => colors.GetValueOrDefault(property);
     }
+
+    public Material(Material source)
+    {
+        colors = new Dictionary<string, Color>(source.colors);
+    }
+
+    public void SetColor(string property, Color color) => colors[property] = color;
+    public Color GetColor(string property) => colors.GetValueOrDefault(property);
 }

@@ -1,18 +1,17 @@
 // Stand-in for Unity's MeshRenderer: each renderer, clones included, has its own material.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class MeshRenderer : Component
 {
-    public class MeshRenderer : Component
+    Material ownMaterial;
+
+    public Material material
     {
-        Material ownMaterial;
+        get { return ownMaterial ??= new Material(); }
+    }
 
-        public Material material
-        {
-            get { return ownMaterial ??= new Material(); }
-        }
-
-        internal override void OnCloned()
-        {
-            ownMaterial = ownMaterial == null ? null : new Material(ownMaterial);
-        }
+    internal override void OnCloned()
+    {
+        ownMaterial = ownMaterial == null ? null : new Material(ownMaterial);
     }
 }

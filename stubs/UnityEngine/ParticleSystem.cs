@@ -1,13 +1,12 @@
 // Stand-in for Unity's ParticleSystem: plays until stopped.
-namespace UnityEngine
-{
-    public class ParticleSystem : Component
-    {
-        public bool isStopped { get; private set; }
+namespace UnityEngine;
 
-        public void Stop(bool withChildren)
-        {
-            isStopped = true;
-        }
+public class ParticleSystem : Component
+{
+    public bool isStopped { get; private set; }
+
+    public void Stop(bool withChildren)
+    {
+        isStopped = true;
     }
 }

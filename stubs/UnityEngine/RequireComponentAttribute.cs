@@ -1,12 +1,11 @@
 // Stand-in for Unity's RequireComponent attribute.
 using System;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class RequireComponentAttribute : Attribute
 {
-    public class RequireComponentAttribute : Attribute
+    public RequireComponentAttribute(Type type)
     {
-        public RequireComponentAttribute(Type type)
-        {
-        }
     }
 }

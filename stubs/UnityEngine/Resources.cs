@@ -3,18 +3,17 @@
 using System;
 using System.Linq;
 
-namespace UnityEngine
-{
-    public static class Resources
-    {
-        public static Object Load(string path)
-        {
-            return Engine.MakePrefab(new GameObject(path));
-        }
+namespace UnityEngine;
 
-        public static Object[] FindObjectsOfTypeAll(Type type)
-        {
-            return Object.live.Where(type.IsInstanceOfType).ToArray();
-        }
+public static class Resources
+{
+    public static Object Load(string path)
+    {
+        return Engine.MakePrefab(new GameObject(path));
+    }
+
+    public static Object[] FindObjectsOfTypeAll(Type type)
+    {
+        return Object.live.Where(type.IsInstanceOfType).ToArray();
     }
 }

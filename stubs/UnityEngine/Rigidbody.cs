@@ -1,10 +1,9 @@
 // Stand-in for Unity's Rigidbody: each physics step moves its object by its velocity.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Rigidbody : Component
 {
-    public class Rigidbody : Component
-    {
-        public Vector3 velocity;
-        public float drag;
-        public RigidbodyConstraints constraints;
-    }
+    public Vector3 velocity;
+    public float drag;
+    public RigidbodyConstraints constraints;
 }

@@ -1,9 +1,8 @@
 // Stand-in for Unity's RigidbodyConstraints.
-namespace UnityEngine
+namespace UnityEngine;
+
+public enum RigidbodyConstraints
 {
-    public enum RigidbodyConstraints
-    {
-        None = 0,
-        FreezeRotation = 112
-    }
+    None = 0,
+    FreezeRotation = 112
 }

@@ -1,14 +1,13 @@
 // Stand-in for Unity's Sprite: a part of a texture.
-namespace UnityEngine
-{
-    public class Sprite : Object
-    {
-        public Texture2D texture;
-        public Rect rect;
+namespace UnityEngine;
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            return new Sprite { texture = texture, rect = rect };
-        }
+public class Sprite : Object
+{
+    public Texture2D texture;
+    public Rect rect;
+
+    public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+    {
+        return new Sprite { texture = texture, rect = rect };
     }
 }

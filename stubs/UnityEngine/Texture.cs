@@ -1,8 +1,7 @@
 // Stand-in for Unity's Texture: a named image of a size.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Texture : Object
 {
-    public class Texture : Object
-    {
-        public int width, height;
-    }
+    public int width, height;
 }

@@ -1,23 +1,22 @@
 // Stand-in for Unity's Time: follows the stand-in player loop, one fixed step a frame.
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class Time
 {
-    public static class Time
+    internal static long frames;
+
+    public static float fixedDeltaTime
     {
-        internal static long frames;
+        get { return 0.02f; }
+    }
 
-        public static float fixedDeltaTime
-        {
-            get { return 0.02f; }
-        }
+    public static float deltaTime
+    {
+        get { return fixedDeltaTime; }
+    }
 
-        public static float deltaTime
-        {
-            get { return fixedDeltaTime; }
-        }
-
-        public static float time
-        {
-            get { return (float)(frames * 0.02); }
-        }
+    public static float time
+    {
+        get { return (float)(frames * 0.02); }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's WaitForFixedUpdate: a coroutine waits for the next physics step.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class WaitForFixedUpdate
 {
-    public class WaitForFixedUpdate
-    {
-    }
 }
