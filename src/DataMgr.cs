@@ -15,10 +15,14 @@ public static class DataMgr
         new UnitData(100, 100)
     };
 
+    /// <summary>
+    /// The top speed, BasicSpd + VarationSpd, stays under the crash speed of PlayerCtrl.IsCrash
+    /// (about 3.16), so that only bumps take control away.
+    /// </summary>
     public static Dictionary<string, float> ValueTable = new Dictionary<string, float>
     {
-        { "BasicSpd", 6f },
-        { "VarationSpd", 4f },
+        { "BasicSpd", 2f },
+        { "VarationSpd", 1f },
         { "BasicWgt", 5f },
         { "VarationWgt", 15f }
     };
