@@ -72,6 +72,7 @@ public static class Program
         scene = Scene.Build();
         Engine.Run(0.1f);
         Print("main screen", scene.Screen());
+        Print("sign-in", (UnityEngine.SocialPlatforms.Social.localUser.authenticated ? "signed in" : "refused") + ", nick " + AppManager.Instance.myInfo.Nick);
         PlayMatch();
         PlayMatch();
     }

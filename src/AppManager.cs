@@ -6,6 +6,7 @@ public class AppManager : Singleton<AppManager>
     public NecTimers necTimers = new NecTimers();
     public MyInfo myInfo = new MyInfo();
     public AIInfo[] aiInfo;
+    public GameCenterMgr gameCenterMgr;
 
     void Start()
     {
@@ -18,5 +19,16 @@ public class AppManager : Singleton<AppManager>
 
         Singleton<UIMgr>.Instance.Init();
         Singleton<UIMgr>.Instance.SwitchMain();
+
+        gameCenterMgr = new GameCenterMgr();
+        gameCenterMgr.AuthenticatedDoneEvent += SignedIn;
+        gameCenterMgr.AuthenticatedErrorEvent += Singleton<UIMgr>.Instance.OpenCreateNickPanel;
+        gameCenterMgr.Initialization();
+        gameCenterMgr.LoginGameCenter();
+    }
+
+    void SignedIn()
+    {
+        myInfo.Nick = gameCenterMgr.GetNickName();
     }
 }

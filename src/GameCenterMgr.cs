@@ -54,6 +54,10 @@ public class GameCenterMgr
 
     public void GetAchievements()
     {
+        if (isAlreadyRequestAchieveList)
+            return;
+        isAlreadyRequestAchieveList = true;
+        Social.LoadAchievements(AchievementsDone);
     }
 
     public void ReportAchievement(string achieveName)
@@ -65,15 +69,28 @@ public class GameCenterMgr
     {
         if (Social.localUser.authenticated)
         {
+            Social.ReportProgress(achieveName, 100.0, actionEvent);
         }
     }
 
     private void ReportProgressDone(bool b)
     {
+        Debug.Log("ReportProgress : " + b);
     }
 
     private void AchievementsDone(IAchievement[] ia)
     {
+        isAlreadyRequestAchieveList = false;
+        if (ia != null && ia.Length > 0)
+        {
+            if (AchievementGetDoneEvent != null)
+                AchievementGetDoneEvent();
+        }
+        else
+        {
+            if (AchievementGetErrorEvent != null)
+                AchievementGetErrorEvent();
+        }
     }
 
     private void Authenticated(bool isSuccess)

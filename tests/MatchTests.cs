@@ -64,7 +64,7 @@ public class MatchTests
             Assert.Equal(i < 3 ? DataType.TeamType.Red : DataType.TeamType.Blue, p.teamType);
             Assert.Equal(gm.teamColor[i < 3 ? 0 : 1], p.headRenderer.material.GetColor("_Color"));
             Assert.Equal(i == me, p.ItsMe.activeSelf);
-            Assert.Equal(i == me ? "Player" : "AI " + ++ai, p.mNick);
+            Assert.Equal(i == me ? "Local Player" : "AI " + ++ai, p.mNick);
             Assert.Equal(p.mNick + " : 0", scene.ui.scoreUI.UserNicks[i].text);
             Assert.Equal(i == me ? Color.white : Color.black, scene.ui.scoreUI.UserNicks[i].color);
         }

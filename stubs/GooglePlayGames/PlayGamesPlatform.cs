@@ -36,7 +36,7 @@ public class PlayGamesPlatform : ISocialPlatform
     {
         user.authenticated = !refuse;
         user.id = user.authenticated ? Environment.GetEnvironmentVariable("PLAY_GAMES_USER_ID") ?? "local-player" : null;
-        user.userName = user.authenticated ? Environment.GetEnvironmentVariable("PLAY_GAMES_USER_NAME") ?? "Player" : null;
+        user.userName = user.authenticated ? Environment.GetEnvironmentVariable("PLAY_GAMES_USER_NAME") ?? "Local Player" : null;
         callback(user.authenticated);
     }
 
