@@ -70,6 +70,7 @@ public static class Program
     public static void Main()
     {
         scene = Scene.Build();
+        Console.WriteLine("== store set-up, sign-in and ad");
         Engine.Run(0.1f);
         Print("main screen", scene.Screen());
         Print("sign-in", (UnityEngine.SocialPlatforms.Social.localUser.authenticated ? "signed in" : "refused") + ", nick " + AppManager.Instance.myInfo.Nick);

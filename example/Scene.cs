@@ -131,6 +131,8 @@ public class Scene
         s.audio.gameObject.AddComponent<AudioSource>();
         s.audio.clips = new[] { new AudioClip { name = "StartGame" }, new AudioClip { name = "Cheer" } };
         Part<DgMgr>("Dg");
+        Part<IAPMgr>("IAP");
+        Part<Inhouse>("Inhouse").ad = Part<Image>("Ad");
         return s;
     }
 

@@ -25,6 +25,9 @@ public class AppManager : Singleton<AppManager>
         gameCenterMgr.AuthenticatedErrorEvent += Singleton<UIMgr>.Instance.OpenCreateNickPanel;
         gameCenterMgr.Initialization();
         gameCenterMgr.LoginGameCenter();
+
+        FindObjectOfType<IAPMgr>().Init();
+        FindObjectOfType<Inhouse>().StartInhouse();
     }
 
     void SignedIn()

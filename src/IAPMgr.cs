@@ -17,7 +17,7 @@ public class IAPMgr : MonoBehaviour, IStoreListener
         {
             if (tmpProduct.metadata.localizedTitle.Contains("(Crazy Soccer.io)"))
             {
-                string tmpStr = tmpProduct.metadata.localizedTitle.Substring(tmpProduct.metadata.localizedTitle.IndexOf("(Crazy Soccer.io)"), tmpProduct.metadata.localizedTitle.LastIndexOf("(Crazy Soccer.io)"));
+                string tmpStr = tmpProduct.metadata.localizedTitle.Substring(0, tmpProduct.metadata.localizedTitle.LastIndexOf("(Crazy Soccer.io)"));
                 Debug.Log(tmpProduct.definition.id + " : " + tmpProduct.metadata.localizedTitle);
             }
         }
@@ -36,6 +36,6 @@ public class IAPMgr : MonoBehaviour, IStoreListener
 
     public void OnPurchaseFailed(Product item, PurchaseFailureReason r)
     {
-
+        Debug.Log(r.ToString());
     }
 }
