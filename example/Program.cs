@@ -76,5 +76,9 @@ public static class Program
         Print("sign-in", (UnityEngine.SocialPlatforms.Social.localUser.authenticated ? "signed in" : "refused") + ", nick " + AppManager.Instance.myInfo.Nick);
         PlayMatch();
         PlayMatch();
+        Inhouse ad = UnityEngine.Object.FindObjectOfType<Inhouse>();
+        Print("in-house ad", ad.LoadInhouseAdTex() == null ? "none" : "shown, " + ad.ad.sprite.rect.width + " x " + ad.ad.sprite.rect.height);
+        if (ad.LoadInhouseAdTex() != null)
+            ad.ClickLink();
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's web request: a real HTTP GET through System.Net.Http, which follows the
-// environment's HTTP proxy setting.
+// proxy setting (HttpClient.DefaultProxy, from the environment's HTTP_PROXY).
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -8,7 +8,6 @@ namespace UnityEngine.Networking;
 
 public class UnityWebRequest : IDisposable
 {
-    static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
     string url;
     public bool isNetworkError, isHttpError;
     public string error;
@@ -28,6 +27,7 @@ public class UnityWebRequest : IDisposable
     {
         try
         {
+            using var client = new HttpClient();
             using HttpResponseMessage response = await client.GetAsync(url);
             downloadHandler.data = await response.Content.ReadAsByteArrayAsync();
             isHttpError = !response.IsSuccessStatusCode;
