@@ -21,7 +21,7 @@ public static class Match
     /// </summary>
     public static void Hit(GameObject target, Component other, Vector3 point, string message = "OnCollisionEnter")
     {
-        target.SendMessage(message, new Collision(other.GetComponent<Collider>(), new ContactPoint(point, Vector3.up)));
+        target.SendMessage(message, new Collision(other.GetComponent<Collider>(), new ContactPoint(point, Vector3.right)));
     }
 
     public static void Shoot(Scene scene, PlayerCtrl shooter, Collider goal)

@@ -111,27 +111,19 @@ public class MatchTests
         slot = gm.PlayerSlotNum == 1 ? 5 : 1;
         PlayerCtrl bumper = Alone(gm, slot);
         PlayerCtrl[] foes = gm.players.Where(p => p.teamType != bumper.teamType).ToArray();
-        Vector3 at = bumper.transform.position;
-        void Place(float ballX, Vector3 a, Vector3 b)
+        Vector3 at = bumper.transform.position, near = new Vector3(1, 0, 8), far = new Vector3(20, 0, 0), aside = new Vector3(0, 0, 6);
+        // Ball x offset, where two foes stand, seconds run, and whom the bumper heads for: a foe
+        // or, last, the ball. The target is picked again only 3 s after the first pick.
+        foreach (var (ballX, a, b, run, whom) in new[] { (0, near, -far, 1.5f, 0), (0, far, aside, 1f, 0), (0, far, aside, 2f, 1), (20, near, aside, 1.5f, 3) })
         {
             bumper.transform.position = at;
             gm.gameBall.transform.position = at + new Vector3(ballX, 0, -8);
             foes[0].transform.position = at + a;
             foes[1].transform.position = at + b;
-            foes[2].transform.position = at + new Vector3(-10, 0, 0);
+            foes[2].transform.position = at - far;
+            Engine.Run(run);
+            Assert.True(Toward(bumper, (whom < 3 ? foes[whom].transform : gm.gameBall.transform).position));
         }
-        Place(0, new Vector3(1, 0, 8), new Vector3(-6, 0, 0));
-        Engine.Run(1.5f);
-        Assert.True(Toward(bumper, foes[0].transform.position));
-        Place(0, new Vector3(20, 0, 0), new Vector3(0, 0, 6));
-        Engine.Run(1f);
-        Assert.True(Toward(bumper, foes[0].transform.position));
-        Place(0, new Vector3(20, 0, 0), new Vector3(0, 0, 6));
-        Engine.Run(2f);
-        Assert.True(Toward(bumper, foes[1].transform.position));
-        Place(20, new Vector3(1, 0, 8), new Vector3(0, 0, 6));
-        Engine.Run(1.5f);
-        Assert.True(Toward(bumper, gm.gameBall.transform.position));
 
         bumper.SetAiType(PlayerCtrl.AIType.goalKeeper);
         Transform goal = gm.goalPoss[bumper.teamType == DataType.TeamType.Red ? 0 : 1];

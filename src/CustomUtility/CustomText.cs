@@ -12,9 +12,8 @@ namespace CustomUtility
             double unixTimeStampNow = (System.DateTime.UtcNow - pass1970).TotalSeconds;
 
             // Three hex parts are joined by '-': whole seconds since the reference moment, play
-            // time in microseconds, and a random number below 1e9. Convert.ToInt32 throws
-            // OverflowException once play time passes about 2147 s.
-            string sendText = string.Format("{0:X}", System.Convert.ToInt32(unixTimeStampNow)) + "-" + string.Format("{0:X}", System.Convert.ToInt32(Time.time*1000000f)) + "-" + string.Format("{0:X}", random.Next(1000000000));
+            // time in microseconds, and a random number below 1e9.
+            string sendText = string.Format("{0:X}", System.Convert.ToInt32(unixTimeStampNow)) + "-" + string.Format("{0:X}", System.Convert.ToInt64(Time.time*1000000f)) + "-" + string.Format("{0:X}", random.Next(1000000000));
 
             return sendText;
         }

@@ -1,4 +1,4 @@
-// Stand-in for the Google Play Games sign-in service (not rebuilt): its client settings.
+// Stand-in for the Google Play Games sign-in service (not rebuilt).
 namespace GooglePlayGames.BasicApi;
 
 public class PlayGamesClientConfiguration

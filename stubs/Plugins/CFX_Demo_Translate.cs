@@ -1,4 +1,4 @@
-// Stand-in for an effects pack's moving effect: a Behaviour that can be disabled.
+// Stand-in for an effects pack's moving effect.
 using UnityEngine;
 
 public class CFX_Demo_Translate : MonoBehaviour

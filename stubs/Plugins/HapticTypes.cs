@@ -3,7 +3,5 @@ namespace MoreMountains.NiceVibrations;
 
 public enum HapticTypes
 {
-    LightImpact,
-    MediumImpact,
-    HeavyImpact
+    MediumImpact
 }

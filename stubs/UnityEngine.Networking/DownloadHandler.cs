@@ -1,4 +1,4 @@
-// Stand-in for Unity's download handler: the body of the response.
+// Stand-in for Unity's download handler.
 namespace UnityEngine.Networking;
 
 public class DownloadHandler

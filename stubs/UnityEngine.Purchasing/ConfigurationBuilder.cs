@@ -3,10 +3,8 @@ namespace UnityEngine.Purchasing;
 
 public class ConfigurationBuilder
 {
-    public StandardPurchasingModule module;
-
     public static ConfigurationBuilder Instance(StandardPurchasingModule module)
     {
-        return new ConfigurationBuilder { module = module };
+        return new ConfigurationBuilder();
     }
 }

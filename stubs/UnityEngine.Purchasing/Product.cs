@@ -1,4 +1,4 @@
-// Stand-in for Unity IAP's product: its id and its title in the store.
+// Stand-in for Unity IAP's product.
 namespace UnityEngine.Purchasing;
 
 public class Product

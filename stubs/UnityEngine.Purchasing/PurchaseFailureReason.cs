@@ -3,7 +3,5 @@ namespace UnityEngine.Purchasing;
 
 public enum PurchaseFailureReason
 {
-    PurchasingUnavailable,
-    PaymentDeclined,
-    UserCancelled
+    PaymentDeclined
 }

@@ -3,6 +3,5 @@ namespace UnityEngine.Purchasing;
 
 public enum PurchaseProcessingResult
 {
-    Complete,
-    Pending
+    Complete
 }

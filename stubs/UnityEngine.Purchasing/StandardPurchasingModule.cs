@@ -3,10 +3,8 @@ namespace UnityEngine.Purchasing;
 
 public class StandardPurchasingModule
 {
-    public AppStore appStore;
-
     public static StandardPurchasingModule Instance(AppStore store)
     {
-        return new StandardPurchasingModule { appStore = store };
+        return new StandardPurchasingModule();
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity IAP's set-up: the listener hears from the stand-in store.
+// Stand-in for Unity IAP's set-up.
 namespace UnityEngine.Purchasing;
 
 public static class UnityPurchasing

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Social API: it goes through the active sign-in platform.
+// Stand-in for Unity's Social API.
 using System;
 
 namespace UnityEngine.SocialPlatforms;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI Graphic: a component with a colour.
+// Stand-in for Unity's UI Graphic.
 namespace UnityEngine.UI;
 
 public class Graphic : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AsyncOperation: a coroutine waits until it is done.
+// Stand-in for Unity's AsyncOperation.
 using System.Threading.Tasks;
 
 namespace UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioClip: a named sound asset.
+// Stand-in for Unity's AudioClip.
 namespace UnityEngine;
 
 public class AudioClip : Object

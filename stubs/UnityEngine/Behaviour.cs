@@ -1,4 +1,4 @@
-// Stand-in for Unity's Behaviour: a component that can be disabled.
+// Stand-in for Unity's Behaviour.
 namespace UnityEngine;
 
 public class Behaviour : Component

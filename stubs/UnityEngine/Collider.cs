@@ -1,4 +1,4 @@
-// Stand-in for Unity's Collider: what the host names in the contacts it reports.
+// Stand-in for Unity's Collider.
 namespace UnityEngine;
 
 public class Collider : Component

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Collision: the host reports a contact as the physics would.
+// Stand-in for Unity's Collision.
 namespace UnityEngine;
 
 public class Collision

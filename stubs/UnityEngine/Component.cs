@@ -1,4 +1,4 @@
-// Stand-in for Unity's Component: a part of a GameObject.
+// Stand-in for Unity's Component.
 namespace UnityEngine;
 
 public class Component : Object
@@ -14,12 +14,6 @@ public class Component : Object
     public string tag
     {
         get { return gameObject.tag; }
-    }
-
-    public override string name
-    {
-        get { return gameObject.name; }
-        set { gameObject.name = value; }
     }
 
     public T GetComponent<T>()

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Coroutine: a running IEnumerator of a script.
+// Stand-in for Unity's Coroutine.
 using System.Collections;
 
 namespace UnityEngine;

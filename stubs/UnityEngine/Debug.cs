@@ -1,4 +1,4 @@
-// Stand-in for Unity's Debug: the log goes to the console.
+// Stand-in for Unity's Debug.
 namespace UnityEngine;
 
 public static class Debug

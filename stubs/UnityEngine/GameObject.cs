@@ -1,4 +1,4 @@
-// Stand-in for Unity's GameObject: components, activity, lookup by name and messages.
+// Stand-in for Unity's GameObject.
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Material: colours by property name.
+// Stand-in for Unity's Material.
 using System.Collections.Generic;
 
 namespace UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's MonoBehaviour: a script with delayed calls and coroutines.
+// Stand-in for Unity's MonoBehaviour.
 using System.Collections;
 
 namespace UnityEngine;

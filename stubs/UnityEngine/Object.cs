@@ -22,10 +22,6 @@ public class Object
     {
         GameObject go = original as GameObject ?? (original as Component)?.gameObject;
         var map = new Dictionary<Object, Object>();
-        if (go == null)
-        {
-            return (T)original.Copy(map);
-        }
         Vector3 p = go.transform.position;
         Quaternion r = go.transform.rotation;
         GameObject copy = go.CloneTree(map);
@@ -77,18 +73,6 @@ public class Object
                 if (f.GetValue(this) is Object o && map.TryGetValue(o, out Object mapped))
                 {
                     f.SetValue(this, mapped);
-                }
-                else if (f.GetValue(this) is Object[] arr && arr.Any(e => e != null && map.ContainsKey(e)))
-                {
-                    var copy = (Object[])arr.Clone();
-                    for (int i = 0; i < copy.Length; i++)
-                    {
-                        if (copy[i] != null && map.TryGetValue(copy[i], out Object m))
-                        {
-                            copy[i] = m;
-                        }
-                    }
-                    f.SetValue(this, copy);
                 }
             }
         }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's ParticleSystem: plays until stopped.
+// Stand-in for Unity's ParticleSystem.
 namespace UnityEngine;
 
 public class ParticleSystem : Component

@@ -3,6 +3,5 @@ namespace UnityEngine;
 
 public enum RigidbodyConstraints
 {
-    None = 0,
-    FreezeRotation = 112
+    FreezeRotation
 }

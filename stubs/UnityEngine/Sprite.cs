@@ -1,4 +1,4 @@
-// Stand-in for Unity's Sprite: a part of a texture.
+// Stand-in for Unity's Sprite.
 namespace UnityEngine;
 
 public class Sprite : Object

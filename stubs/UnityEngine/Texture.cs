@@ -1,4 +1,4 @@
-// Stand-in for Unity's Texture: a named image of a size.
+// Stand-in for Unity's Texture.
 namespace UnityEngine;
 
 public class Texture : Object

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Time: follows the stand-in player loop, one fixed step a frame.
+// Stand-in for Unity's Time.
 namespace UnityEngine;
 
 public static class Time

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Transform: position, rotation and scale in a parent-child tree.
+// Stand-in for Unity's Transform.
 using System.Collections.Generic;
 
 namespace UnityEngine;

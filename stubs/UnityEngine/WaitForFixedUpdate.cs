@@ -1,4 +1,4 @@
-// Stand-in for Unity's WaitForFixedUpdate: a coroutine waits for the next physics step.
+// Stand-in for Unity's WaitForFixedUpdate.
 namespace UnityEngine;
 
 public class WaitForFixedUpdate
