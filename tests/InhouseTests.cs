@@ -13,7 +13,8 @@ public class InhouseTests
 {
     const string Table = "0,http://ads.example/ads/ad.png\n1,http://ads.example/shop?from=ad,1\n";
 
-    // A local stand-in for the ad server, reached as the HTTP proxy: it serves files by URL.
+    // A local stand-in for the ad server, reached as the HTTP proxy: it serves files by URL, to
+    // the requests of earlier scenes too.
     static void Serve(Dictionary<string, byte[]> files)
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -21,7 +22,7 @@ public class InhouseTests
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
         Task.Run(async () =>
         {
-            for (int n = 0; n < 4; n++)
+            while (true)
             {
                 using TcpClient client = await listener.AcceptTcpClientAsync();
                 NetworkStream stream = client.GetStream();
@@ -35,7 +36,6 @@ public class InhouseTests
                 stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n"));
                 stream.Write(body);
             }
-            listener.Stop();
         });
     }
 
