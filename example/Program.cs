@@ -27,8 +27,8 @@ public static class Program
         string shown = "";
         Engine.RunUntil(() =>
         {
-            string now = join.gameObject.activeSelf ? join.statusText.text + " " + join.countText.text + "  countdown " + join.countDownText.text : "";
-            if (now != shown && now.Trim() != "countdown")
+            string now = join.gameObject.activeSelf && join.countText.text != "" ? join.statusText.text + " " + join.countText.text + "  countdown " + join.countDownText.text : shown;
+            if (now != shown)
                 Console.WriteLine(now);
             shown = now;
             return gm.IsPlaying;

@@ -80,7 +80,6 @@ public class GameCenterMgr
 
     private void AchievementsDone(IAchievement[] ia)
     {
-        isAlreadyRequestAchieveList = false;
         if (ia != null && ia.Length > 0)
         {
             if (AchievementGetDoneEvent != null)
