@@ -20,7 +20,7 @@ public class SignInTests
     {
         Scene scene = Match.Start();
         Assert.Equal("local-player", AppManager.Instance.gameCenterMgr.GetID());
-        Assert.Equal("Local Player", scene.gm.players[scene.gm.PlayerSlotNum].mNick);
+        Assert.Equal("Local Player : 0", scene.ui.scoreUI.UserNicks[scene.gm.PlayerSlotNum].text);
     }
 
     [Fact]
