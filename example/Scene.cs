@@ -136,9 +136,9 @@ public class Scene
         return s;
     }
 
-    static string Open(Component c)
+    static string Open(GameObject panel)
     {
-        return c.gameObject.activeInHierarchy ? "open" : "closed";
+        return panel.activeInHierarchy ? "open" : "closed";
     }
 
     /// <summary>
@@ -147,8 +147,8 @@ public class Scene
     public string Screen()
     {
         ScoreUI score = ui.scoreUI;
-        string text = "main " + Open(ui.mainUI) + ", game UI " + (score.gameUIObjects.activeInHierarchy ? "open" : "closed")
-            + ", result " + Open(ui.popUI.resultPopup) + ", nick panel " + Open(ui.nickCtrlUI)
+        string text = "main " + Open(ui.mainUI.gameObject) + ", game UI " + Open(score.gameUIObjects)
+            + ", result " + Open(ui.popUI.resultPopup.gameObject) + ", nick panel " + Open(ui.nickCtrlUI.gameObject)
             + ", game camera " + (ui.camCtrl.gameObject.activeSelf ? "on" : "off") + "\n"
             + "gold " + (ui.goldUI.gameObject.activeSelf ? ui.goldUI.goldText.text : "hidden")
             + ", weather " + (weathers[0].activeSelf ? "rain" : weathers[1].activeSelf ? "snow" : "clear");
