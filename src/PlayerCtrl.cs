@@ -113,7 +113,7 @@ public class PlayerCtrl : MonoBehaviour
 
     void DoBump()
     {
-        bumperTargetSearchTime += Time.fixedDeltaTime;
+        bumperTargetSearchTime += Time.deltaTime;
         // Beyond 7 units on x from the ball, the car chases the ball. Closer in, it rams the
         // opponent nearest on x and re-picks that target only once per 3 s.
         if (Mathf.Abs(transform.position.x - AppManager.Instance.gm.gameBall.transform.position.x) > 7f)
@@ -202,13 +202,13 @@ public class PlayerCtrl : MonoBehaviour
     {
         // target is a snapshot of this car's position refreshed only when remain exceeds aiBrain,
         // so the AI steers from a lagging origin.
-        remain+= Time.fixedDeltaTime;
+        remain+= Time.deltaTime;
         if (remain > aiBrain)
         {
             target = transform.position;
             remain = 0f;
         }
-        transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(t-target), rotationSpeed * Time.fixedDeltaTime);
+        transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(t-target), rotationSpeed * Time.deltaTime);
         mRigidBody.velocity = transform.forward * moveSpeed;
     }
 
