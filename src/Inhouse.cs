@@ -12,7 +12,7 @@ using System.IO;
 public class Inhouse : MonoBehaviour
 {
     Dictionary<string, string> inhouseTable;
-    Texture2D t;
+    Texture2D adTex;
 
     public Image ad;
 
@@ -41,7 +41,7 @@ public class Inhouse : MonoBehaviour
     {       
 
         // This is null until GetAdImg has loaded an image.
-        return t;
+        return adTex;
     }
 
     IEnumerator GetText()
@@ -78,14 +78,14 @@ public class Inhouse : MonoBehaviour
             else
             {
                 // Load the downloaded image as Texture2D
-                t = new Texture2D(480, 320, TextureFormat.RGB24, false);
+                adTex = new Texture2D(480, 320, TextureFormat.RGB24, false);
                 
                 // LoadImage resizes the texture to the downloaded image, so 480x320 is only the
                 // initial size; the sprite rect below reads the size after loading.
-                t.LoadImage(www.downloadHandler.data);
-                t.Apply();
-                Rect rec = new Rect(0, 0, t.width, t.height);
-                ad.sprite = Sprite.Create(t, rec, new Vector2(0.5f, 0.5f));
+                adTex.LoadImage(www.downloadHandler.data);
+                adTex.Apply();
+                Rect rec = new Rect(0, 0, adTex.width, adTex.height);
+                ad.sprite = Sprite.Create(adTex, rec, new Vector2(0.5f, 0.5f));
                
             }
         }

@@ -42,7 +42,7 @@ public class PlayerCtrl : MonoBehaviour
     private AIType aiType;
     private float aiBrain;
 
-    private Transform t;
+    private Transform targetTransform;
     private float dis;
     private float tempDis = 1000f;
     private int disShortIdx;
@@ -53,7 +53,7 @@ public class PlayerCtrl : MonoBehaviour
     void InitModel(int type)
     {
         modelGO = Instantiate(Resources.Load("Cards/" + type)) as GameObject;
-        modelGO.transform.transform.parent = transform;
+        modelGO.transform.parent = transform;
         modelGO.transform.localPosition = Vector3.zero;
         transform.localScale = Vector3.one * 1.2f;
     }
@@ -107,7 +107,7 @@ public class PlayerCtrl : MonoBehaviour
         moveSpeed = DataMgr.ValueTable["BasicSpd"] + (DataMgr.ValueTable["VarationSpd"] * (sd * 0.01f));
         // Weight is inverted: wg 1 adds the full VarationWgt and wg 100 adds only 1% of it. wgh is
         // the speed this car bounces off another car with.
-        wgh = DataMgr.ValueTable["BasicWgt"] + DataMgr.ValueTable["VarationWgt"] * ((101- (float)wg) * 0.01f);
+        wgh = DataMgr.ValueTable["BasicWgt"] + DataMgr.ValueTable["VarationWgt"] * ((101- wg) * 0.01f);
         kicking = 5f;
     }
 
@@ -138,9 +138,9 @@ public class PlayerCtrl : MonoBehaviour
                 }
                 bumperTargetSearchTime = 0f;
 
-                t = AppManager.Instance.gm.players[disShortIdx].transform;
+                targetTransform = AppManager.Instance.gm.players[disShortIdx].transform;
             }
-            MoveToTarget(t.position);
+            MoveToTarget(targetTransform.position);
 
         }
     }
@@ -153,16 +153,16 @@ public class PlayerCtrl : MonoBehaviour
                 if (teamType == DataType.TeamType.Red)
                 {
                     // Index 0 is the Red goal and index 1 the Blue goal; any other team keeps the
-                    // previous t.
-                    t = AppManager.Instance.gm.goalPoss[0];
+                    // previous targetTransform.
+                    targetTransform = AppManager.Instance.gm.goalPoss[0];
                 }
                 else if (teamType == DataType.TeamType.Blue)
                 {
-                    t = AppManager.Instance.gm.goalPoss[1];
+                    targetTransform = AppManager.Instance.gm.goalPoss[1];
                 }
                 // Only the x axis is compared, so a car that is far away along z still counts as
                 // near.
-                dis = Mathf.Abs(transform.position.x - t.position.x);
+                dis = Mathf.Abs(transform.position.x - targetTransform.position.x);
                 if (dis < 5f)
                 {
                     if (Mathf.Abs(transform.position.x - AppManager.Instance.gm.gameBall.transform.position.x) < 5f)
@@ -171,12 +171,12 @@ public class PlayerCtrl : MonoBehaviour
                     }
                     else
                     {
-                        MoveToTarget(t.position);
+                        MoveToTarget(targetTransform.position);
                     }
                 }
                 else
                 {
-                    MoveToTarget(t.position);
+                    MoveToTarget(targetTransform.position);
                 }
                 break;
             case AIType.bumper:
@@ -248,9 +248,9 @@ public class PlayerCtrl : MonoBehaviour
                     // The joystick y maps to world z. Atan2(x, z) gives a heading clockwise from
                     // +z; for example, input (1, 0) gives 90 degrees.
                     float tempZ = leftJoystickInput.y;
-                    float templateAngle = Mathf.Atan2(tempX, tempZ);
+                    float tempAngle = Mathf.Atan2(tempX, tempZ);
 
-                    mRigidBody.transform.eulerAngles = new Vector3(transform.eulerAngles.x, templateAngle * Mathf.Rad2Deg, transform.eulerAngles.z);
+                    mRigidBody.transform.eulerAngles = new Vector3(transform.eulerAngles.x, tempAngle * Mathf.Rad2Deg, transform.eulerAngles.z);
                 }
                 // This runs even with no input, so the car keeps driving along its last heading.
                 mRigidBody.velocity = transform.forward*moveSpeed;
